@@ -2,12 +2,12 @@ using Microsoft.VisualStudio.Text;
 
 namespace Highlighterr
 {
-    public class HighlighterrUtility
+    public static class HighlighterrUtility
     {
         /// <summary>
         /// Returns an empty string, not null, when the buffer has no ITextDocument property.
         /// </summary>
-        public static string GetBufferFileName(ITextBuffer buffer)
+        public static string GetBufferFileName(this ITextBuffer buffer)
         {
             string path = string.Empty;
             ITextDocument document;

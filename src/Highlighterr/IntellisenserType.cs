@@ -14,5 +14,6 @@ namespace Highlighterr
         Typedef,
         Enum,
         Macro,
+        Undefined,
     }
 }

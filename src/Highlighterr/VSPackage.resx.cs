@@ -611,6 +611,26 @@ namespace Highlighterr
 
         #region CodeModelHandling
 
+        private void AttachCodeModelEvents()
+        {
+            CodeModelEvents = ((Events2)Dte2.Events).get_CodeModelEvents(null);
+            if (CodeModelEvents != null)
+            {
+                // The delegates are kept in fields, so Detach can pass the same instances back.
+                CodeModelElementAddedHandler = new _dispCodeModelEvents_ElementAddedEventHandler(CodeModelEvents_ElementAdded);
+                var infoCodeModelEvents = new ComAwareEventInfo(typeof(_dispCodeModelEvents_Event), "ElementAdded");
+                infoCodeModelEvents.AddEventHandler(CodeModelEvents, CodeModelElementAddedHandler);
+
+                CodeModelElementChangedHandler = new _dispCodeModelEvents_ElementChangedEventHandler(CodeModelEvents_ElementChanged);
+                var infoChanged = new ComAwareEventInfo(typeof(_dispCodeModelEvents_Event), "ElementChanged");
+                infoChanged.AddEventHandler(CodeModelEvents, CodeModelElementChangedHandler);
+
+                CodeModelElementDeletedHandler = new _dispCodeModelEvents_ElementDeletedEventHandler(CodeModelEvents_ElementDeleted);
+                var infoDeleted = new ComAwareEventInfo(typeof(_dispCodeModelEvents_Event), "ElementDeleted");
+                infoDeleted.AddEventHandler(CodeModelEvents, CodeModelElementDeletedHandler);
+            }
+        }
+
         private void DetachCodeModelEvents()
         {
             if (CodeModelEvents != null)

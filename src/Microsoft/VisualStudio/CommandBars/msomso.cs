@@ -18,9 +18,16 @@ namespace Microsoft.VisualStudio.CommandBars
         [return: MarshalAs(UnmanagedType.Interface)] get; }
     }
 
-    [ComImport, Guid("9F0A2735-2303-4E7B-82A9-21101530B842"), TypeIdentifier, DefaultMember("Item")]
+    [ComImport, Guid("9F0A2735-2303-4E7B-82A9-21101530B842"), TypeIdentifier]
     public interface CommandBarControls : _IVsMsoDispObj, IEnumerable
     {
+        /// <summary>
+        /// The default member finds a control by its caption, e.g. "Rename...".
+        /// </summary>
+        [DispId(0)]
+        CommandBarControl this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { [DispId(0)]
+        [return: MarshalAs(UnmanagedType.Interface)] get; }
+
         /// <summary>
         /// Every argument is optional and passed as a VARIANT; Type.Missing leaves the host
         /// default, and Temporary true drops the control when the host closes.
@@ -50,6 +57,14 @@ namespace Microsoft.VisualStudio.CommandBars
 
         [DispId(0x6004000a)] bool Enabled { [DispId(0x6004000a)]
         get; [DispId(0x6004000a)]
+        [param: In] set; }
+
+        /// <summary>
+        /// A button's property (DispId of CommandBarButton.Style), set here on the control the
+        /// popup's Add returns.
+        /// </summary>
+        [DispId(0x6005000a)] MsoButtonStyle Style { [DispId(0x6005000a)]
+        get; [DispId(0x6005000a)]
         [param: In] set; }
     }
 
