@@ -307,9 +307,9 @@ namespace Highlighterr
                             if (!isIdentifierChar || endOfLine)
                             {
                                 int length = i - currIdentifierStart;
-                                // At the end of the line the current character is still part of
-                                // the word, so it is included.
-                                if (endOfLine)
+                                // At the end of the line an identifier character is still part of
+                                // the word, so it is included; a line break is not.
+                                if (endOfLine && isIdentifierChar)
                                     ++length;
                                 string curWord = lineText.Substring(currIdentifierStart, length);
 
