@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Mono.Data.Sqlite;
 using VisualStudioStandIn;
 using Xunit;
 
@@ -35,5 +36,33 @@ namespace Highlighterr.Tests
         }
 
         public List<string> Spans(Ide ide, string name, string text) { return Spans(ide.Open(Write(name, text))); }
+
+        /// <summary>
+        /// S.sln with its browse database as S.sql, rows of code_items given as "id, parent_id, file_id,
+        /// kind, 'name', attributes"; the stand-in makes S.sdf from it when the solution is opened.
+        /// </summary>
+        public string Solution(params string[] codeItems)
+        {
+            Write("S.sql", "CREATE TABLE files (id INTEGER PRIMARY KEY, name TEXT);\n"
+                + "CREATE TABLE code_item_kinds (id INTEGER PRIMARY KEY, name TEXT);\n"
+                + "CREATE TABLE code_items (id INTEGER PRIMARY KEY, parent_id INTEGER, file_id INTEGER, kind INTEGER, name TEXT, attributes INTEGER);\n"
+                + "INSERT INTO files VALUES (1, 'S.h'); INSERT INTO files VALUES (2, 'S.cpp');\n"
+                + "INSERT INTO code_item_kinds VALUES (1, 'Class'); INSERT INTO code_item_kinds VALUES (22, 'Function');\n"
+                + string.Concat(codeItems.Select(row => "INSERT INTO code_items VALUES (" + row + ");\n")));
+            return Write("S.sln", string.Empty);
+        }
+
+        public void Execute(string sql)
+        {
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(Folder, "S.sdf")))
+            {
+                connection.Open();
+                using (var command = connection.CreateCommand())
+                {
+                    command.CommandText = sql;
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
     }
 }
