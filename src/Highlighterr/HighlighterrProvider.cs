@@ -47,6 +47,7 @@ namespace Highlighterr
 
         private CommandBarControl _SwitchPopupButton = null;
         private CommandBarEvents _SwitchPopupEvents = null;
+        private WindowEvents _WindowEvents = null;
 
         private CommandBarControl _StatsPopupButton = null;
         private CommandBarEvents _StatsPopupEvents = null;
@@ -62,6 +63,16 @@ namespace Highlighterr
             _Dte2 = (DTE2)ServiceProvider.GetService(typeof(DTE));
             EnsureIntellisenser();
             EnsureHighlighterrMenuItems();
+
+            // Attached once; the handlers are kept in fields so they stay attached.
+            if (_TextDocKeyEvents == null)
+            {
+                _TextDocKeyEvents = ((Events2)_Dte2.Events).get_TextDocumentKeyPressEvents(null);
+                _KeyBeforeHandler = new _dispTextDocumentKeyPressEvents_BeforeKeyPressEventHandler(BeforeKeyPress);
+                _KeyAfterHandler = new _dispTextDocumentKeyPressEvents_AfterKeyPressEventHandler(AfterKeyPress);
+                _TextDocKeyEvents.BeforeKeyPress += _KeyBeforeHandler;
+                _TextDocKeyEvents.AfterKeyPress += _KeyAfterHandler;
+            }
 
             // One classifier per buffer; later calls for the same buffer reuse it, so it keeps the
             // Intellisenser it was first given even after the solution changes.
@@ -122,6 +133,9 @@ namespace Highlighterr
                 var a1 = (CommandBarEvents)_Dte2.Events.GetType().InvokeMember("get_CommandBarEvents", System.Reflection.BindingFlags.InvokeMethod, null, _Dte2.Events, new object[] { _SwitchPopupButton });
                 _SwitchPopupEvents = (CommandBarEvents)a1;
                 _SwitchPopupEvents.Click += SwitchPopup_Click;
+                // Each window activation sets the item's caption and state for the new file.
+                _WindowEvents = _Dte2.Events.get_WindowEvents(null);
+                _WindowEvents.WindowActivated += WindowEvents_WindowActivated;
 
                 _StatsPopupButton = (CommandBarControl)_HighlighterrPopup.Controls.Add(MsoControlType.msoControlButton, Type.Missing, Type.Missing, Type.Missing, true);
                 _StatsPopupButton.Style = MsoButtonStyle.msoButtonWrapCaption;
