@@ -171,7 +171,7 @@ namespace VisualStudioStandIn
     }
 
     /// <summary>
-    /// A control is found by its caption or by its 1-based position.
+    /// A control is found by its caption.
     /// </summary>
     public class CommandBarControlsStandIn : CommandBarControls
     {
@@ -184,7 +184,7 @@ namespace VisualStudioStandIn
             return control;
         }
 
-        public CommandBarControl this[object Index] => Index is string ? _Controls.Single(c => c.Caption == (string)Index) : _Controls[(int)Index - 1];
+        public CommandBarControl this[object Index] => _Controls.Single(c => c.Caption == (string)Index);
 
         public IEnumerator GetEnumerator() { return _Controls.GetEnumerator(); }
     }

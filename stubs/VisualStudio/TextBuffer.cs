@@ -32,9 +32,6 @@ namespace VisualStudioStandIn
             return CurrentSnapshot;
         }
 
-        public ITextSnapshot Insert(int position, string text) { return Replace(new Span(position, 0), text); }
-        public ITextSnapshot Delete(Span deleteSpan) { return Replace(deleteSpan, string.Empty); }
-
         public IContentType ContentType => throw new NotImplementedException();
         public bool EditInProgress => throw new NotImplementedException();
         public event EventHandler<SnapshotSpanEventArgs> ReadOnlyRegionsChanged { add { } remove { } }
@@ -49,6 +46,8 @@ namespace VisualStudioStandIn
         public void TakeThreadOwnership() { throw new NotImplementedException(); }
         public bool CheckEditAccess() { throw new NotImplementedException(); }
         public void ChangeContentType(IContentType newContentType, object editTag) { throw new NotImplementedException(); }
+        public ITextSnapshot Insert(int position, string text) { throw new NotImplementedException(); }
+        public ITextSnapshot Delete(Span deleteSpan) { throw new NotImplementedException(); }
         public bool IsReadOnly(int position) { throw new NotImplementedException(); }
         public bool IsReadOnly(int position, bool isEdit) { throw new NotImplementedException(); }
         public bool IsReadOnly(Span span) { throw new NotImplementedException(); }
@@ -80,7 +79,6 @@ namespace VisualStudioStandIn
         public ITextVersion Version { get; }
         public int Length => _Text.Length;
         public int LineCount => _LineStarts.Count;
-        public char this[int position] => _Text[position];
         public IEnumerable<ITextSnapshotLine> Lines => Enumerable.Range(0, LineCount).Select(GetLineFromLineNumber);
 
         public string GetText() { return _Text; }
@@ -110,6 +108,7 @@ namespace VisualStudioStandIn
         }
 
         public IContentType ContentType => throw new NotImplementedException();
+        public char this[int position] => throw new NotImplementedException();
         public char[] ToCharArray(int startIndex, int length) { throw new NotImplementedException(); }
         public void CopyTo(int sourceIndex, char[] destination, int destinationIndex, int count) { throw new NotImplementedException(); }
         public ITrackingPoint CreateTrackingPoint(int position, PointTrackingMode trackingMode) { throw new NotImplementedException(); }
@@ -142,12 +141,12 @@ namespace VisualStudioStandIn
         public int LengthIncludingLineBreak => Length + LineBreakLength;
         public SnapshotPoint Start => new SnapshotPoint(Snapshot, _Start);
         public SnapshotPoint End => new SnapshotPoint(Snapshot, _Start + Length);
-        public SnapshotPoint EndIncludingLineBreak => new SnapshotPoint(Snapshot, _Start + LengthIncludingLineBreak);
+        public SnapshotPoint EndIncludingLineBreak => throw new NotImplementedException();
         public SnapshotSpan Extent => new SnapshotSpan(Snapshot, _Start, Length);
         public SnapshotSpan ExtentIncludingLineBreak => new SnapshotSpan(Snapshot, _Start, LengthIncludingLineBreak);
         public string GetText() { return Snapshot.GetText(_Start, Length); }
-        public string GetTextIncludingLineBreak() { return Snapshot.GetText(_Start, LengthIncludingLineBreak); }
-        public string GetLineBreakText() { return Snapshot.GetText(_Start + Length, LineBreakLength); }
+        public string GetTextIncludingLineBreak() { throw new NotImplementedException(); }
+        public string GetLineBreakText() { throw new NotImplementedException(); }
     }
 
     /// <summary>
@@ -175,7 +174,7 @@ namespace VisualStudioStandIn
 
     public class TextChangeCollection : List<ITextChange>, INormalizedTextChangeCollection
     {
-        public bool IncludesLineChanges => this.Any(c => c.LineCountDelta != 0);
+        public bool IncludesLineChanges => throw new NotImplementedException();
     }
 
     public class TextChange : ITextChange
@@ -191,14 +190,15 @@ namespace VisualStudioStandIn
         public int NewPosition { get; }
         public string OldText { get; }
         public string NewText { get; }
-        public int OldLength => OldText.Length;
         public int NewLength => NewText.Length;
-        public int OldEnd => OldPosition + OldLength;
         public int NewEnd => NewPosition + NewLength;
-        public Span OldSpan => new Span(OldPosition, OldLength);
-        public Span NewSpan => new Span(NewPosition, NewLength);
-        public int Delta => NewLength - OldLength;
         public int LineCountDelta => NewText.Count(c => c == '\n') - OldText.Count(c => c == '\n');
+
+        public int OldLength => throw new NotImplementedException();
+        public int OldEnd => throw new NotImplementedException();
+        public Span OldSpan => throw new NotImplementedException();
+        public Span NewSpan => throw new NotImplementedException();
+        public int Delta => throw new NotImplementedException();
     }
 
     /// <summary>
@@ -270,7 +270,7 @@ namespace VisualStudioStandIn
         public ClassificationType(string classification) { Classification = classification; }
 
         public string Classification { get; }
-        public IEnumerable<IClassificationType> BaseTypes => Enumerable.Empty<IClassificationType>();
-        public bool IsOfType(string type) { return type == Classification; }
+        public IEnumerable<IClassificationType> BaseTypes => throw new NotImplementedException();
+        public bool IsOfType(string type) { throw new NotImplementedException(); }
     }
 }
