@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using VisualStudioStandIn;
@@ -5,9 +6,11 @@ using Xunit;
 
 namespace Highlighterr.Tests
 {
-    public class CppTests
+    public class CppTests : IDisposable
     {
         readonly Workspace _Workspace = new Workspace();
+
+        public void Dispose() { _Workspace.Dispose(); }
 
         [Fact]
         public void SymbolsFromTheSdfAreColouredOutsideCommentsAndStrings()

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using EnvDTE;
 using VisualStudioStandIn;
@@ -5,9 +6,11 @@ using Xunit;
 
 namespace Highlighterr.Tests
 {
-    public class EventTests
+    public class EventTests : IDisposable
     {
         readonly Workspace _Workspace = new Workspace();
+
+        public void Dispose() { _Workspace.Dispose(); }
 
         [Fact]
         public void CodeModelEventsAddAndRemoveSymbols()

@@ -6,9 +6,11 @@ using Xunit;
 
 namespace Highlighterr.Tests
 {
-    public class RenameTests
+    public class RenameTests : IDisposable
     {
         readonly Workspace _Workspace = new Workspace();
+
+        public void Dispose() { _Workspace.Dispose(); }
 
         /// <summary>
         /// Clicks Visual Studio's "Rename..." item; the dialogs it opens are modal, so a timer looks at

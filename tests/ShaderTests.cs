@@ -1,12 +1,15 @@
+using System;
 using System.Linq;
 using VisualStudioStandIn;
 using Xunit;
 
 namespace Highlighterr.Tests
 {
-    public class ShaderTests
+    public class ShaderTests : IDisposable
     {
         readonly Workspace _Workspace = new Workspace();
+
+        public void Dispose() { _Workspace.Dispose(); }
         readonly Ide _Ide = new Ide(null);
 
         [Fact]

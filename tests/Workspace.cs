@@ -12,13 +12,16 @@ using Xunit;
 namespace Highlighterr.Tests
 {
     /// <summary>
-    /// A fresh folder for the files of one test, and the stand-in Visual Studio that opens them.
+    /// A fresh folder for the files of one test, and the stand-in Visual Studio that opens them; the
+    /// folder is deleted when the test ends.
     /// </summary>
-    public class Workspace
+    public class Workspace : IDisposable
     {
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "highlighterr-" + Guid.NewGuid().ToString("N"));
 
         public Workspace() { Directory.CreateDirectory(Folder); }
+
+        public void Dispose() { Directory.Delete(Folder, true); }
 
         public string Write(string name, string text)
         {
