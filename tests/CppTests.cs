@@ -33,7 +33,7 @@ namespace Highlighterr.Tests
 
             Assert.Equal(new[]
             {
-                "k1:HighlighterrType", "k2:HighlighterrType", "k4:HighlighterrEnum", "k5:HighlighterrType", "k9:HighlighterrEnum",
+                "k1:HighlighterrType", "k2:HighlighterrFunction", "k4:HighlighterrEnum", "k5:HighlighterrType", "k9:HighlighterrEnum",
                 "k17:HighlighterrType", "k22:HighlighterrFunction", "k33:HighlighterrMacro", "k47:HighlighterrTypedef",
             }, spans);
         }
@@ -71,6 +71,10 @@ namespace Highlighterr.Tests
             var intellisenser = new Intellisenser(ide.Dte);
             Assert.Contains("Unable to open the database file", intellisenser.ErrorLog.Single());
             Assert.False(System.IO.File.Exists(System.IO.Path.Combine(_Workspace.Folder, "NoDatabase.sdf")));
+
+            var noDte = new Intellisenser(null);
+            Assert.Null(noDte.Find("Widget"));
+            Assert.Contains("NullReferenceException", noDte.ErrorLog.Single());
         }
 
         [Fact]

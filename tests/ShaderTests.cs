@@ -24,6 +24,8 @@ namespace Highlighterr.Tests
                 "/* two\n:Comment", "lines */:Comment", "// end:Comment",
                 "Light:HighlighterrType", "SV_TARGET:HighlighterrEnum", "return:Keyword", "saturate:HighlighterrFunction",
             }, spans);
+            Assert.Equal(new[] { "// /***:Comment", "float:Keyword" }, _Workspace.Spans(_Ide, "banner.hlsl", "// /***\nfloat a;"));
+            Assert.Empty(_Workspace.Spans(_Ide, "empty.hlsl", ""));
         }
 
         [Fact]

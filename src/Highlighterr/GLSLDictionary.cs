@@ -178,7 +178,7 @@ namespace Highlighterr
             // Type.
             this.Add("sampler2DRect", iskw);
             this.Add("sampler3DRect", iskw);
-            this.Add("sampler3DRectShadow", iskw);
+            this.Add("sampler2DRectShadow", iskw);
             this.Add("short", iskw);
             this.Add("sizeof", iskw);
             this.Add("static", iskw);
@@ -193,6 +193,7 @@ namespace Highlighterr
             // Precision qualifiers are treated as ordinary keywords.
             this.Add("highp", iskw);
             this.Add("lowp", iskw);
+            this.Add("mediump", iskw);
             // Sampler types are the only Type entries in this table.
             this.Add("sampler1D", istype);
             this.Add("sampler2D", istype);

@@ -59,8 +59,8 @@ namespace Highlighterr
             bool MultiLineCommentAtStartOfLine = false;
 
             // The colorer is fetched from the buffer properties once, then reused; until it is
-            // found the method reports false.
-            if (_CppColorer == null && _TextBuffer.Properties.TryGetProperty(_CppColorerType, out _CppColorer))
+            // found, or when its assembly is absent, the method reports false.
+            if (_CppColorer == null && _CppColorerType != null && _TextBuffer.Properties.TryGetProperty(_CppColorerType, out _CppColorer))
             {
                 _CppColorMethod = _CppColorerType.GetMethod("GetColorStateAtStartOfLine");
             }
@@ -120,7 +120,8 @@ namespace Highlighterr
 
                 if (c == '/' && !inString)
                 {
-                    if (preComment)
+                    // Inside a block comment "//" starts nothing.
+                    if (preComment && !multiLineCommentLineWasStarted)
                     {
                         inComment = true;
                     }
@@ -131,6 +132,8 @@ namespace Highlighterr
                         preMultiLineCommentEnd = false;
                         // A "/" right after "*" closes the block comment.
                         multiLineCommentLineWasStarted = false; // Line wasn't started, it was terminated
+                        // The closing '/' cannot also start a "/*" or "//".
+                        preComment = false;
                     }
                 }
                 else
@@ -190,8 +193,9 @@ namespace Highlighterr
                     inComment = false;
                 }
 
-                // Ignore chars in single line comments
-                if (!inComment && !multiLineCommentLineWasStarted && !inString)
+                // Ignore chars in single line comments; the quote that opens a string still ends
+                // the token before it.
+                if (!inComment && !multiLineCommentLineWasStarted && (!inString || lastInToken))
                 {
                     bool lastChar = (i + 1 == buffer.Length);
 
@@ -206,7 +210,7 @@ namespace Highlighterr
                     {
                         tokenStart = i;
                     }
-                    else if (lastInToken)
+                    if (lastInToken || (inToken && lastChar))
                     { // End or last char, so check token found
                         // A token closes either on the first non-identifier character or at the
                         // end of the span.

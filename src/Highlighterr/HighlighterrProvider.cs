@@ -53,6 +53,8 @@ namespace Highlighterr
         private CommandBarEvents _StatsPopupEvents = null;
         private StatisticsForm _StatsForm = null;
 
+        private CommandBarEvents _RenamePopupEvents = null;
+
         string _SourceFileName = String.Empty;
         string _AltSourceFileName = String.Empty;
 
@@ -147,9 +149,9 @@ namespace Highlighterr
                 // Hooks the existing "Rename..." item in the code-window menu, so choosing it also
                 // opens RenameForm.
                 var a4 = (CommandBarEvents)_Dte2.Events.GetType().InvokeMember("get_CommandBarEvents", System.Reflection.BindingFlags.InvokeMethod, null, _Dte2.Events, new object[] { _CodeWindowCommandBar.Controls["Rename..."] });
-                var renamePopupEvents = (CommandBarEvents)a4;
+                _RenamePopupEvents = (CommandBarEvents)a4;
 
-                renamePopupEvents.Click += RenamePopup_Click;
+                _RenamePopupEvents.Click += RenamePopup_Click;
             }
         }
 
@@ -252,6 +254,7 @@ namespace Highlighterr
             if (testForm.IsDisposed == false)
             {
                 testForm.ShowDialog();
+                testForm.Dispose();
             }
         }
 

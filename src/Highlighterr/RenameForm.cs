@@ -53,10 +53,10 @@ namespace Highlighterr
             {
                 ResultsTreeView.Nodes.Clear();
 
-                SqlCeConnection conn = new SqlCeConnection(_Intellisenser.SDFConnectionString);
+                using SqlCeConnection conn = new SqlCeConnection(_Intellisenser.SDFConnectionString);
                 conn.Open();
 
-                SqlCeCommand cmd = conn.CreateCommand();
+                using SqlCeCommand cmd = conn.CreateCommand();
                 string sql = @"select 
                             code_items.id, 
                             code_items.parent_id, 
@@ -74,7 +74,7 @@ namespace Highlighterr
                 // Passed as a parameter, so the name is matched exactly and never spliced into the
                 // SQL text.
                 cmd.Parameters.AddWithValue("@name", _OrigString);
-                SqlCeDataReader r = cmd.ExecuteReader();
+                using SqlCeDataReader r = cmd.ExecuteReader();
 
                 int ResultCount = 0;
 

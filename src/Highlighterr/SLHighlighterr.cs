@@ -146,7 +146,7 @@ namespace Highlighterr
             int startLine = span.Snapshot.GetLineNumberFromPosition(span.Start.Position);
             // End is exclusive, so the last character's position decides the last line; an empty
             // span gives endLine below startLine and no loop.
-            int endLine = span.Snapshot.GetLineNumberFromPosition(span.End.Position - 1);
+            int endLine = span.IsEmpty ? startLine - 1 : span.Snapshot.GetLineNumberFromPosition(span.End.Position - 1);
             int curLine = startLine;
             if (startLine <= endLine)
             {
@@ -213,7 +213,8 @@ namespace Highlighterr
                     // Line comments
                     if (curChar == '/' && !isEscapeChar)
                     {
-                        if (checkForLineComment)
+                        // Inside a block comment "//" starts nothing.
+                        if (checkForLineComment && !isComment)
                         {
                             startedPoundComment = true;
                             // poundStart points at the first '/' of "//".
@@ -232,6 +233,8 @@ namespace Highlighterr
                                 int length = i - commentStart;
                                 int posX = absPos - length;
                                 AddClassification(snapshot, posX, length + 1, SLIntellisenserType.Comment, list);
+                                // The closing '/' cannot also start a "/*" or "//".
+                                checkForLineComment = false;
                             }
                         }
                     }
@@ -239,10 +242,12 @@ namespace Highlighterr
                     {
                         if (curChar == '*' && !isEscapeChar)
                         {
-                            if (checkForLineComment && !startedPoundComment)
+                            if (checkForLineComment && !startedPoundComment && !isComment)
                             {
                                 isComment = true;
                                 commentStart = i - 1;
+                                // The opening '*' cannot also end the comment as "*/".
+                                curChar = '\0';
                             }
                         }
                         else if (!isComment && !startedPoundComment)
@@ -286,8 +291,9 @@ namespace Highlighterr
                     }
 
 
-                    // Words are only looked up outside comments and string literals.
-                    if (!startedPoundComment && !isComment && !isEscapeChar)
+                    // Words are only looked up outside comments and string literals; the quote that
+                    // opens a literal still ends the word before it.
+                    if (!startedPoundComment && !isComment && (!isEscapeChar || prevIsIdentifierChar))
                     {
                         bool endOfLine = ((i + 1) == lineText.Length);
 
@@ -302,7 +308,7 @@ namespace Highlighterr
                         {
                             currIdentifierStart = i;
                         }
-                        else if (prevIsIdentifierChar)
+                        if (prevIsIdentifierChar || (isIdentifierChar && endOfLine))
                         {
                             if (!isIdentifierChar || endOfLine)
                             {
@@ -361,7 +367,12 @@ namespace Highlighterr
                     prevChar = curChar;
                 }
 
-                // Do final commenting
+                // Do final commenting; a "//" comment on a last line without a line break ends here
+                if (startedPoundComment)
+                {
+                    AddClassification(snapshot, pos + poundStart, lineText.Length - poundStart, SLIntellisenserType.Comment, list);
+                }
+
                 if (isComment)
                 {
                     // An open comment runs to the end of the line text, including the line break.

@@ -66,16 +66,27 @@ namespace Highlighterr
             {
                 char ch = lineText[i];
 
-                // Check stop conditions
+                // Check stop conditions; a character that ends or starts a comment is not reused
+                // for the next pair, and after "//" nothing on the line counts
                 if (lastChar == '*' && ch == '/')
                 {
                     if (state == SLIntellisenserType.Comment)
+                    {
                         state = SLIntellisenserType.None;
+                        ch = '\0';
+                    }
                 }
                 else if (lastChar == '/' && ch == '*')
                 {
                     if (state == SLIntellisenserType.None)
+                    {
                         state = SLIntellisenserType.Comment;
+                        ch = '\0';
+                    }
+                }
+                else if (lastChar == '/' && ch == '/' && state == SLIntellisenserType.None)
+                {
+                    break;
                 }
 
                 lastChar = ch;

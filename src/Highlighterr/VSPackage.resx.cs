@@ -240,24 +240,20 @@ namespace Highlighterr
                 //
                 Dte2 = dte;
 
-                if (Dte2 == null)
-                    return;
-
-                SolutionObject = Dte2.Solution;
-
-                if (SolutionObject == null)
-                    return;
+                if (Dte2 != null)
+                    SolutionObject = Dte2.Solution;
 
                 //Solution Name For Tracking
-                SolutionName = SolutionObject.FullName;
+                if (SolutionObject != null)
+                    SolutionName = SolutionObject.FullName;
             }
             catch (Exception ex)
             {
                 MessageBox.Show("Highlighterr encountered an error while trying to access the current project!\n\n" + ex.Message, ":(");
             }
             
-            // This runs even when the DTE or solution was missing and the try block returned
-            // early. In that case the load below fails and only logs the error.
+            // This runs even when the DTE or solution is missing: without a DTE no events are
+            // attached, and without either the load below fails and only logs the error.
             AttachCodeModelEvents();
             
             // Setup Identifier Char Dictionary (for valid c++ identifiers)
@@ -322,13 +318,13 @@ namespace Highlighterr
                 //
                 // Open SDF
                 //
-                System.Data.SqlServerCe.SqlCeConnection SDF = new System.Data.SqlServerCe.SqlCeConnection(SDFConnectionString);
+                using System.Data.SqlServerCe.SqlCeConnection SDF = new System.Data.SqlServerCe.SqlCeConnection(SDFConnectionString);
                 SDF.Open();
 
                 //
                 // Setup Command
                 //
-                System.Data.SqlServerCe.SqlCeCommand cmd = SDF.CreateCommand();
+                using System.Data.SqlServerCe.SqlCeCommand cmd = SDF.CreateCommand();
                 cmd.CommandText = "SELECT id,name,kind FROM code_items WHERE ";
                 // Only these kind codes are read, so the default case in the switch below is never
                 // reached for rows from this query.
@@ -337,7 +333,7 @@ namespace Highlighterr
                 //
                 // Execute Query & Read
                 //
-                System.Data.SqlServerCe.SqlCeDataReader reader = cmd.ExecuteReader();
+                using System.Data.SqlServerCe.SqlCeDataReader reader = cmd.ExecuteReader();
                 int TotalItems = 0;
 
                 while (reader.Read())
@@ -355,7 +351,7 @@ namespace Highlighterr
                             break;
 
                         case 2:     //Function
-                            AddToDicts(id, name, IntellisenserType.Type);
+                            AddToDicts(id, name, IntellisenserType.Function);
                             break;
 
                         case 47:    //TypeDef
@@ -613,7 +609,7 @@ namespace Highlighterr
 
         private void AttachCodeModelEvents()
         {
-            CodeModelEvents = ((Events2)Dte2.Events).get_CodeModelEvents(null);
+            CodeModelEvents = ((Events2)Dte2?.Events)?.get_CodeModelEvents(null);
             if (CodeModelEvents != null)
             {
                 // The delegates are kept in fields, so Detach can pass the same instances back.
