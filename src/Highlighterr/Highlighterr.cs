@@ -33,8 +33,8 @@ namespace Highlighterr
         public event EventHandler<ClassificationChangedEventArgs> ClassificationChanged;
 
         /// <summary>
-        /// Looks up the registered classification types by name; each name must match a [Name]
-        /// exported in HighlighterrFormat.cs.
+        /// Looks up the registered classification types by name; each name must match a
+        /// ClassificationTypeDefinition exported in Intellisenser.cs.
         /// </summary>
         internal Highlighterr(IClassificationTypeRegistryService registry, Intellisenser intelli, ITextBuffer buffer)
         {
