@@ -30,7 +30,10 @@ namespace Highlighterr
         private object _CppColorer = null;
         private MethodInfo _CppColorMethod = null;
 
+        // Disable "The event ... is never used"
+        #pragma warning disable 67
         public event EventHandler<ClassificationChangedEventArgs> ClassificationChanged;
+        #pragma warning restore 67
 
         /// <summary>
         /// Looks up the registered classification types by name; each name must match a
@@ -51,7 +54,6 @@ namespace Highlighterr
 
             _Intellisenser = intelli;
             _TextBuffer = buffer;
-            var changed = ClassificationChanged;
         }
 
         /// <summary>
@@ -96,9 +98,6 @@ namespace Highlighterr
                 return result;
             }
 
-            // Check the file name... Who cares?
-            string filename = HighlighterrUtility.GetBufferFileName(span.Snapshot.TextBuffer);
-
             string buffer = span.GetText();
             bool inToken = false;
             bool lastInToken = false;
@@ -106,7 +105,6 @@ namespace Highlighterr
 
             bool inComment = false; // "//" is a one line comment
             bool preComment = false; // "/" is dangerous
-            bool inMultiLineComment = false; // wait for "*/" or EOF
             // Starts inside a comment when the C++ colorer reports the span's first line begins
             // within one, since the scan sees only this span.
             bool multiLineCommentLineWasStarted = GetMultilineCommentStatus(span.Snapshot.GetLineNumberFromPosition(span.Start.Position));
@@ -118,7 +116,6 @@ namespace Highlighterr
             for (int i = 0; i < buffer.Length; i++)
             {
                 char c = buffer[i];
-                char ci = c;
 
                 lastInToken = inToken;
                 inToken = false;
@@ -152,7 +149,6 @@ namespace Highlighterr
                         else if (preComment && !inComment)
                         {
                             multiLineCommentLineWasStarted = true;
-                            int startSpot = span.Start + i;
                         }
                     }
                     else
@@ -206,9 +202,9 @@ namespace Highlighterr
 
                     // Characters of 256 and above are outside the identifier table and count as
                     // non-identifier characters.
-                    if (ci < 256)
+                    if (c < 256)
                     {
-                        inToken = _Intellisenser.IsIdentifierChar[ci];
+                        inToken = _Intellisenser.IsIdentifierChar[c];
                     }
 
                     if (inToken && !lastInToken)

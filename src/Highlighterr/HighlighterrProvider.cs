@@ -113,44 +113,39 @@ namespace Highlighterr
             {
                 // CommandBars is read through late-bound reflection and then cast to the
                 // CommandBars interface.
-                var e = (_CommandBars)_Dte2.GetType().InvokeMember("CommandBars", System.Reflection.BindingFlags.GetProperty, null, _Dte2, null);
-                _CodeWindowCommandBar = ((CommandBars)e)["Code Window"];
+                var commandBars = (CommandBars)_Dte2.GetType().InvokeMember("CommandBars", System.Reflection.BindingFlags.GetProperty, null, _Dte2, null);
+                _CodeWindowCommandBar = commandBars["Code Window"];
                 _HighlighterrPopup = (CommandBarPopup)_CodeWindowCommandBar.Controls.Add(MsoControlType.msoControlPopup, Type.Missing, Type.Missing, Type.Missing, true);
                 _HighlighterrPopup.Caption = "Highlighterr";
 
-                _RescanPopupButton = (CommandBarControl)_HighlighterrPopup.Controls.Add(MsoControlType.msoControlButton, Type.Missing, Type.Missing, Type.Missing, true);
+                _RescanPopupButton = _HighlighterrPopup.Controls.Add(MsoControlType.msoControlButton, Type.Missing, Type.Missing, Type.Missing, true);
                 _RescanPopupButton.Style = MsoButtonStyle.msoButtonWrapCaption;
                 _RescanPopupButton.Caption = "Rescan Solution";
                 // The CommandBarEvents objects are kept in fields; if they were collected, their
                 // Click handlers would stop firing.
-                var a2 = (CommandBarEvents)_Dte2.Events.GetType().InvokeMember("get_CommandBarEvents", System.Reflection.BindingFlags.InvokeMethod, null, _Dte2.Events, new object[] { _RescanPopupButton });
-                _RescanPopupEvents = (CommandBarEvents)a2;
+                _RescanPopupEvents = (CommandBarEvents)_Dte2.Events.GetType().InvokeMember("get_CommandBarEvents", System.Reflection.BindingFlags.InvokeMethod, null, _Dte2.Events, new object[] { _RescanPopupButton });
                 _RescanPopupEvents.Click += RescanPopup_Click;
 
-                _SwitchPopupButton = (CommandBarControl)_HighlighterrPopup.Controls.Add(MsoControlType.msoControlButton, Type.Missing, Type.Missing, Type.Missing, true);
+                _SwitchPopupButton = _HighlighterrPopup.Controls.Add(MsoControlType.msoControlButton, Type.Missing, Type.Missing, Type.Missing, true);
                 _SwitchPopupButton.Style = MsoButtonStyle.msoButtonWrapCaption;
                 _SwitchPopupButton.Caption = "Switch to...";
                 // Stays disabled until a window activation finds an existing partner file.
                 _SwitchPopupButton.Enabled = false;
-                var a1 = (CommandBarEvents)_Dte2.Events.GetType().InvokeMember("get_CommandBarEvents", System.Reflection.BindingFlags.InvokeMethod, null, _Dte2.Events, new object[] { _SwitchPopupButton });
-                _SwitchPopupEvents = (CommandBarEvents)a1;
+                _SwitchPopupEvents = (CommandBarEvents)_Dte2.Events.GetType().InvokeMember("get_CommandBarEvents", System.Reflection.BindingFlags.InvokeMethod, null, _Dte2.Events, new object[] { _SwitchPopupButton });
                 _SwitchPopupEvents.Click += SwitchPopup_Click;
                 // Each window activation sets the item's caption and state for the new file.
                 _WindowEvents = _Dte2.Events.get_WindowEvents(null);
                 _WindowEvents.WindowActivated += WindowEvents_WindowActivated;
 
-                _StatsPopupButton = (CommandBarControl)_HighlighterrPopup.Controls.Add(MsoControlType.msoControlButton, Type.Missing, Type.Missing, Type.Missing, true);
+                _StatsPopupButton = _HighlighterrPopup.Controls.Add(MsoControlType.msoControlButton, Type.Missing, Type.Missing, Type.Missing, true);
                 _StatsPopupButton.Style = MsoButtonStyle.msoButtonWrapCaption;
                 _StatsPopupButton.Caption = "View Statistics";
-                var a3 = (CommandBarEvents)_Dte2.Events.GetType().InvokeMember("get_CommandBarEvents", System.Reflection.BindingFlags.InvokeMethod, null, _Dte2.Events, new object[] { _StatsPopupButton });
-                _StatsPopupEvents = (CommandBarEvents)a3;
+                _StatsPopupEvents = (CommandBarEvents)_Dte2.Events.GetType().InvokeMember("get_CommandBarEvents", System.Reflection.BindingFlags.InvokeMethod, null, _Dte2.Events, new object[] { _StatsPopupButton });
                 _StatsPopupEvents.Click += StatsPopup_Click;
 
                 // Hooks the existing "Rename..." item in the code-window menu, so choosing it also
                 // opens RenameForm.
-                var a4 = (CommandBarEvents)_Dte2.Events.GetType().InvokeMember("get_CommandBarEvents", System.Reflection.BindingFlags.InvokeMethod, null, _Dte2.Events, new object[] { _CodeWindowCommandBar.Controls["Rename..."] });
-                _RenamePopupEvents = (CommandBarEvents)a4;
-
+                _RenamePopupEvents = (CommandBarEvents)_Dte2.Events.GetType().InvokeMember("get_CommandBarEvents", System.Reflection.BindingFlags.InvokeMethod, null, _Dte2.Events, new object[] { _CodeWindowCommandBar.Controls["Rename..."] });
                 _RenamePopupEvents.Click += RenamePopup_Click;
             }
         }
@@ -159,10 +154,10 @@ namespace Highlighterr
 
         private void WindowEvents_WindowActivated(Window GotFocus, Window LostFocus)
         {
-            var fullname = GotFocus.Document;
-            if (fullname != null)
+            var document = GotFocus.Document;
+            if (document != null)
             {
-                var currentFileName = fullname.FullName;
+                var currentFileName = document.FullName;
                 if (currentFileName != _SourceFileName)
                 {
                     // New file has been activated...
@@ -198,7 +193,7 @@ namespace Highlighterr
         {
             if (InStatementCompletion)
             {
-                int keycode = (int)Keypress[0];
+                int keycode = Keypress[0];
                 // Keeps the index inside the identifier table; keys of 255 and above get no
                 // special handling.
                 if (keycode < 255)
@@ -248,13 +243,13 @@ namespace Highlighterr
 
         private void RenamePopup_Click(object CommandBarControl, ref bool Handled, ref bool CancelDefault)
         {
-            RenameForm testForm = new RenameForm(_Intellisenser, _Dte2.ActiveDocument);
+            RenameForm renameForm = new RenameForm(_Intellisenser, _Dte2.ActiveDocument);
             // The constructor closes the form when no definition is found, so a disposed form must
             // not be shown.
-            if (testForm.IsDisposed == false)
+            if (renameForm.IsDisposed == false)
             {
-                testForm.ShowDialog();
-                testForm.Dispose();
+                renameForm.ShowDialog();
+                renameForm.Dispose();
             }
         }
 

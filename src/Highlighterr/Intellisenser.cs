@@ -342,7 +342,7 @@ namespace Highlighterr
                     string name = reader.GetString(1);
                     // The kind column is read as a 16-bit value. A column of any other type makes
                     // GetInt16 throw, and that ends the whole load through the catch.
-                    int kind = (int) reader.GetInt16(2);
+                    int kind = reader.GetInt16(2);
 
                     switch (kind)
                     {
