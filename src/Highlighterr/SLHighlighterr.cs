@@ -184,11 +184,11 @@ namespace Highlighterr
                 bool prevIsIdentifierChar = false;
                 int currIdentifierStart = 0;
 
-                bool isEscapeChar = false;
+                bool inString = false;
                 char quoteType = '"';
 
-                bool startedPoundComment = false;
-                int poundStart = 0;
+                bool startedLineComment = false;
+                int lineCommentStart = 0;
                 int commentStart = 0;
 
                 bool isComment = state == SLIntellisenserType.Comment;
@@ -211,18 +211,18 @@ namespace Highlighterr
                     isIdentifierChar = false;
 
                     // Line comments
-                    if (curChar == '/' && !isEscapeChar)
+                    if (curChar == '/' && !inString)
                     {
                         // Inside a block comment "//" starts nothing.
                         if (checkForLineComment && !isComment)
                         {
-                            startedPoundComment = true;
-                            // poundStart points at the first '/' of "//".
-                            poundStart = i - 1;
+                            startedLineComment = true;
+                            // lineCommentStart points at the first '/' of "//".
+                            lineCommentStart = i - 1;
                         }
 
                         // After "//" has started, further slashes cannot start another comment.
-                        checkForLineComment = !startedPoundComment;
+                        checkForLineComment = !startedLineComment;
 
                         // Check if a multiline comment just ended
                         if (prevChar == '*')
@@ -231,8 +231,8 @@ namespace Highlighterr
                             {
                                 isComment = false;
                                 int length = i - commentStart;
-                                int posX = absPos - length;
-                                AddClassification(snapshot, posX, length + 1, SLIntellisenserType.Comment, list);
+                                int commentPos = absPos - length;
+                                AddClassification(snapshot, commentPos, length + 1, SLIntellisenserType.Comment, list);
                                 // The closing '/' cannot also start a "/*" or "//".
                                 checkForLineComment = false;
                             }
@@ -240,9 +240,9 @@ namespace Highlighterr
                     }
                     else
                     {
-                        if (curChar == '*' && !isEscapeChar)
+                        if (curChar == '*' && !inString)
                         {
-                            if (checkForLineComment && !startedPoundComment && !isComment)
+                            if (checkForLineComment && !startedLineComment && !isComment)
                             {
                                 isComment = true;
                                 commentStart = i - 1;
@@ -250,23 +250,23 @@ namespace Highlighterr
                                 curChar = '\0';
                             }
                         }
-                        else if (!isComment && !startedPoundComment)
+                        else if (!isComment && !startedLineComment)
                         {
-                            if (isEscapeChar)
+                            if (inString)
                             {
                                 // Inside a string or character literal, only the matching quote
                                 // ends it; a backslash does not escape it.
                                 if (curChar == quoteType)
-                                    isEscapeChar = false;
+                                    inString = false;
                             }
                             else if (curChar == '"')
                             {
-                                isEscapeChar = true;
+                                inString = true;
                                 quoteType = curChar;
                             }
                             else if (curChar == '\'')
                             {
-                                isEscapeChar = true;
+                                inString = true;
                                 quoteType = curChar;
                             }
                         }
@@ -278,22 +278,22 @@ namespace Highlighterr
                     // Line comments must end with a line break
                     if (curChar == '\r' || curChar == '\n')
                     {
-                        if (startedPoundComment)
+                        if (startedLineComment)
                         {
-                            int length = i - poundStart;
+                            int length = i - lineCommentStart;
                             // Length stops before the line break, so the break itself is not
                             // coloured.
-                            AddClassification(snapshot, pos + poundStart, length, SLIntellisenserType.Comment, list);
+                            AddClassification(snapshot, pos + lineCommentStart, length, SLIntellisenserType.Comment, list);
                         }
 
                         checkForLineComment = false;
-                        startedPoundComment = false;
+                        startedLineComment = false;
                     }
 
 
                     // Words are only looked up outside comments and string literals; the quote that
                     // opens a literal still ends the word before it.
-                    if (!startedPoundComment && !isComment && (!isEscapeChar || prevIsIdentifierChar))
+                    if (!startedLineComment && !isComment && (!inString || prevIsIdentifierChar))
                     {
                         bool endOfLine = ((i + 1) == lineText.Length);
 
@@ -368,9 +368,9 @@ namespace Highlighterr
                 }
 
                 // Do final commenting; a "//" comment on a last line without a line break ends here
-                if (startedPoundComment)
+                if (startedLineComment)
                 {
-                    AddClassification(snapshot, pos + poundStart, lineText.Length - poundStart, SLIntellisenserType.Comment, list);
+                    AddClassification(snapshot, pos + lineCommentStart, lineText.Length - lineCommentStart, SLIntellisenserType.Comment, list);
                 }
 
                 if (isComment)
