@@ -22,7 +22,7 @@ namespace Highlighterr
             // that uses it.
             SLIntellisenserType iskwspec = SLIntellisenserType.SpecialKeyword;
             SLIntellisenserType istype = SLIntellisenserType.Type;
-            SLIntellisenserType tesenum = SLIntellisenserType.Enum;
+            SLIntellisenserType isenum = SLIntellisenserType.Enum;
             SLIntellisenserType isfunc = SLIntellisenserType.Function;
             // ===========================
 
@@ -42,27 +42,27 @@ namespace Highlighterr
             this.Add("#undef", iskw);
             // Shader compile target profile names are classed as Enum, the same kind as semantics
             // and state constants.
-            this.Add("vs_1_1", tesenum);
-            this.Add("ps_2_0", tesenum);
-            this.Add("vs_2_0", tesenum);
-            this.Add("ps_2_x", tesenum);
-            this.Add("vs_2_x", tesenum);
-            this.Add( "ps_3_0", tesenum );
-            this.Add( "vs_3_0", tesenum );
-            this.Add( "gs_4_0", tesenum );
-            this.Add( "ps_4_0", tesenum );
-            this.Add( "vs_4_0", tesenum );
-            this.Add( "gs_4_1", tesenum );
-            this.Add( "ps_4_1", tesenum );
-            this.Add( "vs_4_1", tesenum );
-            this.Add( "cs_4_0", tesenum );
-            this.Add( "cs_4_1", tesenum );
-            this.Add( "cs_5_0", tesenum );
-            this.Add( "ds_5_0", tesenum );
-            this.Add( "gs_5_0", tesenum );
-            this.Add( "hs_5_0", tesenum );
-            this.Add( "ps_5_0", tesenum );
-            this.Add( "vs_5_0", tesenum );
+            this.Add("vs_1_1", isenum);
+            this.Add("ps_2_0", isenum);
+            this.Add("vs_2_0", isenum);
+            this.Add("ps_2_x", isenum);
+            this.Add("vs_2_x", isenum);
+            this.Add( "ps_3_0", isenum );
+            this.Add( "vs_3_0", isenum );
+            this.Add( "gs_4_0", isenum );
+            this.Add( "ps_4_0", isenum );
+            this.Add( "vs_4_0", isenum );
+            this.Add( "gs_4_1", isenum );
+            this.Add( "ps_4_1", isenum );
+            this.Add( "vs_4_1", isenum );
+            this.Add( "cs_4_0", isenum );
+            this.Add( "cs_4_1", isenum );
+            this.Add( "cs_5_0", isenum );
+            this.Add( "ds_5_0", isenum );
+            this.Add( "gs_5_0", isenum );
+            this.Add( "hs_5_0", isenum );
+            this.Add( "ps_5_0", isenum );
+            this.Add( "vs_5_0", isenum );
             // Lower-case effect-state and resource object names are SpecialKeyword. Plain language
             // keywords in this block stay Keyword.
             this.Add("blendstate", iskwspec);
@@ -191,29 +191,29 @@ namespace Highlighterr
             this.Add("virtual", iskw);
             // System-value and legacy semantics are classed as Enum. TEXCOORD is listed
             // individually for 0 through 15, so TEXCOORD16 gets no entry.
-            this.Add( "SV_TARGET", tesenum );
-            this.Add( "SV_POSITION", tesenum );
-            this.Add( "SV_DEPTH", tesenum );
-            this.Add( "SV_VERTEXID", tesenum );
-            this.Add( "POSITION", tesenum );
-            this.Add( "NORMAL", tesenum );
-            this.Add( "COLOR", tesenum );
-            this.Add( "TEXCOORD0", tesenum );
-            this.Add( "TEXCOORD1", tesenum );
-            this.Add( "TEXCOORD2", tesenum );
-            this.Add( "TEXCOORD3", tesenum );
-            this.Add( "TEXCOORD4", tesenum );
-            this.Add( "TEXCOORD5", tesenum );
-            this.Add( "TEXCOORD6", tesenum );
-            this.Add( "TEXCOORD7", tesenum );
-            this.Add( "TEXCOORD8", tesenum );
-            this.Add( "TEXCOORD9", tesenum );
-            this.Add( "TEXCOORD10", tesenum );
-            this.Add( "TEXCOORD11", tesenum );
-            this.Add( "TEXCOORD12", tesenum );
-            this.Add( "TEXCOORD13", tesenum );
-            this.Add( "TEXCOORD14", tesenum );
-            this.Add( "TEXCOORD15", tesenum );
+            this.Add( "SV_TARGET", isenum );
+            this.Add( "SV_POSITION", isenum );
+            this.Add( "SV_DEPTH", isenum );
+            this.Add( "SV_VERTEXID", isenum );
+            this.Add( "POSITION", isenum );
+            this.Add( "NORMAL", isenum );
+            this.Add( "COLOR", isenum );
+            this.Add( "TEXCOORD0", isenum );
+            this.Add( "TEXCOORD1", isenum );
+            this.Add( "TEXCOORD2", isenum );
+            this.Add( "TEXCOORD3", isenum );
+            this.Add( "TEXCOORD4", isenum );
+            this.Add( "TEXCOORD5", isenum );
+            this.Add( "TEXCOORD6", isenum );
+            this.Add( "TEXCOORD7", isenum );
+            this.Add( "TEXCOORD8", isenum );
+            this.Add( "TEXCOORD9", isenum );
+            this.Add( "TEXCOORD10", isenum );
+            this.Add( "TEXCOORD11", isenum );
+            this.Add( "TEXCOORD12", isenum );
+            this.Add( "TEXCOORD13", isenum );
+            this.Add( "TEXCOORD14", isenum );
+            this.Add( "TEXCOORD15", isenum );
             // Intrinsic functions, spelled with the casing the language uses. Several share a name
             // with a later Enum entry and differ only in case, for example "clamp" and "CLAMP".
             this.Add( "abs", isfunc );
@@ -385,51 +385,51 @@ namespace Highlighterr
             this.Add( "Texture2DMSArray", istype );
             this.Add( "Texture3D", istype );
             // Compute and tessellation system values join the earlier SV_ semantics as Enum.
-            this.Add( "SV_DispatchThreadID", tesenum );
-            this.Add( "SV_DomainLocation", tesenum );
-            this.Add( "SV_GroupID", tesenum );
-            this.Add( "SV_GroupIndex", tesenum );
-            this.Add( "SV_GroupThreadID", tesenum );
-            this.Add( "SV_GSInstanceID", tesenum );
-            this.Add( "SV_InsideTessFactor", tesenum );
-            this.Add( "SV_OutputControlPointID", tesenum );
-            this.Add( "SV_TessFactor", tesenum );
+            this.Add( "SV_DispatchThreadID", isenum );
+            this.Add( "SV_DomainLocation", isenum );
+            this.Add( "SV_GroupID", isenum );
+            this.Add( "SV_GroupIndex", isenum );
+            this.Add( "SV_GroupThreadID", isenum );
+            this.Add( "SV_GSInstanceID", isenum );
+            this.Add( "SV_InsideTessFactor", isenum );
+            this.Add( "SV_OutputControlPointID", isenum );
+            this.Add( "SV_TessFactor", isenum );
             // Sampler filter modes, then their COMPARISON_ counterparts, all as Enum. Both groups
             // have the same nine members in the same order.
-            this.Add( "MIN_MAG_MIP_POINT", tesenum );
-            this.Add( "MIN_MAG_POINT_MIP_LINEAR", tesenum );
-            this.Add( "MIN_POINT_MAG_LINEAR_MIP_POINT", tesenum );
-            this.Add( "MIN_POINT_MAG_MIP_LINEAR", tesenum );
-            this.Add( "MIN_LINEAR_MAG_MIP_POINT", tesenum );
-            this.Add( "MIN_LINEAR_MAG_POINT_MIP_LINEAR", tesenum );
-            this.Add( "MIN_MAG_LINEAR_MIP_POINT", tesenum );
-            this.Add( "MIN_MAG_MIP_LINEAR", tesenum );
-            this.Add( "ANISOTROPIC", tesenum );
-            this.Add( "COMPARISON_MIN_MAG_MIP_POINT", tesenum );
-            this.Add( "COMPARISON_MIN_MAG_POINT_MIP_LINEAR", tesenum );
-            this.Add( "COMPARISON_MIN_POINT_MAG_LINEAR_MIP_POINT", tesenum );
-            this.Add( "COMPARISON_MIN_POINT_MAG_MIP_LINEAR", tesenum );
-            this.Add( "COMPARISON_MIN_LINEAR_MAG_MIP_POINT", tesenum );
-            this.Add( "COMPARISON_MIN_LINEAR_MAG_POINT_MIP_LINEAR", tesenum );
-            this.Add( "COMPARISON_MIN_MAG_LINEAR_MIP_POINT", tesenum );
-            this.Add( "COMPARISON_MIN_MAG_MIP_LINEAR", tesenum );
-            this.Add( "COMPARISON_ANISOTROPIC", tesenum );
-            this.Add( "TEXT_1BIT", tesenum );
+            this.Add( "MIN_MAG_MIP_POINT", isenum );
+            this.Add( "MIN_MAG_POINT_MIP_LINEAR", isenum );
+            this.Add( "MIN_POINT_MAG_LINEAR_MIP_POINT", isenum );
+            this.Add( "MIN_POINT_MAG_MIP_LINEAR", isenum );
+            this.Add( "MIN_LINEAR_MAG_MIP_POINT", isenum );
+            this.Add( "MIN_LINEAR_MAG_POINT_MIP_LINEAR", isenum );
+            this.Add( "MIN_MAG_LINEAR_MIP_POINT", isenum );
+            this.Add( "MIN_MAG_MIP_LINEAR", isenum );
+            this.Add( "ANISOTROPIC", isenum );
+            this.Add( "COMPARISON_MIN_MAG_MIP_POINT", isenum );
+            this.Add( "COMPARISON_MIN_MAG_POINT_MIP_LINEAR", isenum );
+            this.Add( "COMPARISON_MIN_POINT_MAG_LINEAR_MIP_POINT", isenum );
+            this.Add( "COMPARISON_MIN_POINT_MAG_MIP_LINEAR", isenum );
+            this.Add( "COMPARISON_MIN_LINEAR_MAG_MIP_POINT", isenum );
+            this.Add( "COMPARISON_MIN_LINEAR_MAG_POINT_MIP_LINEAR", isenum );
+            this.Add( "COMPARISON_MIN_MAG_LINEAR_MIP_POINT", isenum );
+            this.Add( "COMPARISON_MIN_MAG_MIP_LINEAR", isenum );
+            this.Add( "COMPARISON_ANISOTROPIC", isenum );
+            this.Add( "TEXT_1BIT", isenum );
             // Texture address modes. "CLAMP" differs from the "clamp" intrinsic only in case.
-            this.Add( "WRAP", tesenum );
-            this.Add( "MIRROR", tesenum );
-            this.Add( "CLAMP", tesenum );
-            this.Add( "BORDER", tesenum );
-            this.Add( "MIRROR_ONCE", tesenum );
+            this.Add( "WRAP", isenum );
+            this.Add( "MIRROR", isenum );
+            this.Add( "CLAMP", isenum );
+            this.Add( "BORDER", isenum );
+            this.Add( "MIRROR_ONCE", isenum );
             // Comparison functions, listed as Enum constants after the address modes.
-            this.Add( "NEVER", tesenum );
-            this.Add( "LESS", tesenum );
-            this.Add( "EQUAL", tesenum );
-            this.Add( "LESS_EQUAL", tesenum );
-            this.Add( "GREATER", tesenum );
-            this.Add( "NOT_EQUAL", tesenum );
-            this.Add( "GREATER_EQUAL", tesenum );
-            this.Add( "ALWAYS", tesenum );
+            this.Add( "NEVER", isenum );
+            this.Add( "LESS", isenum );
+            this.Add( "EQUAL", isenum );
+            this.Add( "LESS_EQUAL", isenum );
+            this.Add( "GREATER", isenum );
+            this.Add( "NOT_EQUAL", isenum );
+            this.Add( "GREATER_EQUAL", isenum );
+            this.Add( "ALWAYS", isenum );
         }
     }
 }
